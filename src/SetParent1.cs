@@ -1,0 +1,122 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Playables;
+
+/// <summary>
+/// Couples a "trally2" trailer to this object on trigger contact, then runs a chained cutscene: off
+/// waits 5 s, waiit 9 s and waait 2 s, so the fence opens 16 s after coupling.
+/// </summary>
+public class SetParent1 : MonoBehaviour
+{
+    public PlayableDirector playable2;
+    public PlayableDirector playable3;
+    public GameObject cam2;
+    public GameObject cam3;
+    public GameObject goat;
+    public GameObject tractor2;
+    public Animator anim;
+    public GameObject hero1;
+    public GameObject hero2;
+    public GameObject hero3;
+    public GameObject hero4;
+    public GameObject hero5;
+    public GameObject fence;
+    void Start()
+    {
+        // Both directors stay paused until the trailer arrives.
+        playable2.Pause();
+        playable3.Pause();
+        // Each branch sets all five heroes, so the last matching check wins. If no saved flag
+        // matches, every hero keeps its scene state.
+        if (PlayerPrefs.GetInt("Hero0") == 1)
+        {
+            hero1.SetActive(true);
+            hero2.SetActive(false);
+            hero3.SetActive(false);
+            hero4.SetActive(false);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero1") == 2)
+        {
+            hero1.SetActive(false);
+            hero2.SetActive(true);
+            hero3.SetActive(false);
+            hero4.SetActive(false);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero2") == 3)
+        {
+            hero1.SetActive(false);
+            hero2.SetActive(false);
+            hero3.SetActive(true);
+            hero4.SetActive(false);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero3") == 4)
+        {
+            hero1.SetActive(false);
+            hero2.SetActive(false);
+            hero3.SetActive(false);
+            hero4.SetActive(true);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero4") == 5)
+        {
+            hero1.SetActive(false);
+            hero2.SetActive(false);
+            hero3.SetActive(false);
+            hero4.SetActive(false);
+            hero5.SetActive(true);
+        }
+    }
+    private void Update()
+    {
+        // tractor2 is read in OnTriggerEnter, so an object tagged "gadi" must exist when the
+        // trailer arrives.
+        goat = GameObject.FindGameObjectWithTag("goat");
+        tractor2 = GameObject.FindGameObjectWithTag("gadi");
+    }
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag=="trally2")
+        {
+            Debug.Log("ok ho gya");
+            other.transform.parent = this.gameObject.transform;
+            transform.localPosition = new Vector3(18.6332f, -3.6733f, 140.796f);
+            transform.localRotation = Quaternion.Euler(0.768f, 3.722f, 0.084f);
+            // Set after parenting, so this rotation is relative to this object.
+            other.transform.localRotation = Quaternion.Euler(-0.772f, -3.721f, -0.034f);
+            // Stays kinematic for the whole cutscene; waait turns physics back on.
+            gameObject.GetComponent<Rigidbody>().isKinematic = true;
+            // The tractor's first child must carry both arrow2 and arrow.
+            tractor2.transform.GetChild(0).gameObject.GetComponent<arrow2>().enabled = false;
+            tractor2.transform.GetChild(0).gameObject.GetComponent<arrow>().enabled = true;
+            playable2.Play();
+            // cam3 stays active until waait swaps back.
+            cam2.SetActive(false);
+            cam3.SetActive(true);
+            StartCoroutine(off());
+        }
+    }
+    IEnumerator off()
+    {
+        yield return new WaitForSeconds(5);
+        playable3.Play();
+        StartCoroutine(waiit());
+    }
+    IEnumerator waiit()
+    {
+        yield return new WaitForSeconds(9);
+        anim.enabled = true;
+        StartCoroutine(waait());
+    }
+    IEnumerator waait()
+    {
+        yield return new WaitForSeconds(2);
+        gameObject.GetComponent<Rigidbody>().isKinematic = false;
+        fence.SetActive(false);
+        cam2.SetActive(true);
+        cam3.SetActive(false);
+    }
+}

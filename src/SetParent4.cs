@@ -1,0 +1,176 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityEngine.Playables;
+
+
+public class SetParent4 : MonoBehaviour
+{
+    public PlayableDirector playable7;
+    public PlayableDirector playable8;
+
+    public GameObject cam;
+
+    public GameObject cam1;
+
+    public GameObject cowww;
+
+    public GameObject tractor5;
+
+    public Animator anim;
+
+
+    public GameObject hero1;
+    public GameObject hero2;
+    public GameObject hero3;
+    public GameObject hero4;
+    public GameObject hero5;
+    public GameObject fence;
+
+    // Start is called before the first frame update
+
+    void Start()
+    {
+        playable7.Pause();
+
+        playable8.Pause();
+        // Checked in order: if several keys match, the last matching hero stays shown; a missing
+        // key reads as 0 and matches nothing, leaving heroes as placed.
+        if (PlayerPrefs.GetInt("Hero0") == 1)
+        {
+            hero1.SetActive(true);
+            hero2.SetActive(false);
+            hero3.SetActive(false);
+            hero4.SetActive(false);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero1") == 2)
+        {
+
+            hero1.SetActive(false);
+            hero2.SetActive(true);
+            hero3.SetActive(false);
+            hero4.SetActive(false);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero2") == 3)
+        {
+
+            hero1.SetActive(false);
+            hero2.SetActive(false);
+            hero3.SetActive(true);
+            hero4.SetActive(false);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero3") == 4)
+        {
+
+            hero1.SetActive(false);
+            hero2.SetActive(false);
+            hero3.SetActive(false);
+            hero4.SetActive(true);
+            hero5.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Hero4") == 5)
+        {
+
+            hero1.SetActive(false);
+            hero2.SetActive(false);
+            hero3.SetActive(false);
+            hero4.SetActive(false);
+            hero5.SetActive(true);
+        }
+    }
+
+
+
+    void Update()
+    {
+        cowww = GameObject.FindGameObjectWithTag("Stag");
+
+
+        // Looked up every frame so tractor5 follows whichever object currently has the "gadi" tag;
+        // it is null when none is active.
+        tractor5 = GameObject.FindGameObjectWithTag("gadi");
+
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+
+        if (other.gameObject.tag == "trally")
+        {
+            Debug.Log("ok ho gya");
+
+
+            // Parent before setting the rotations so the trailer's localRotation is relative to
+            // this object.
+            other.transform.parent = this.gameObject.transform;
+
+            this.transform.localPosition = new Vector3(-60.632f, -3.7252f, 144.943f);
+
+            this.transform.localRotation = Quaternion.Euler(0.186f, 4.217f, -0.103f);
+
+
+            other.transform.localRotation = Quaternion.Euler(-0.186f, 0.08f, 0.103f);
+
+
+            // Kinematic stops physics moving this object and its attached trailer until waait
+            // releases it.
+            this.gameObject.GetComponent<Rigidbody>().isKinematic = true;
+
+            tractor5.transform.GetChild(0).gameObject.GetComponent<arrow5>().enabled = false;
+            tractor5.transform.GetChild(0).gameObject.GetComponent<arrow>().enabled = true;
+
+
+            playable7.Play();
+            cam.SetActive(false);
+            cam1.SetActive(true);
+            StartCoroutine(off());
+
+
+
+
+        }
+    }
+
+    /// <summary>
+    /// Timeline: playable8 starts 5 s after the trigger, the animator at 14 s, and the fence opens
+    /// with the main camera back at 16 s.
+    /// </summary>
+    IEnumerator off()
+    {
+
+        yield return new WaitForSeconds(5f);
+
+        playable8.Play();
+        StartCoroutine(waiit());
+
+    }
+
+
+    IEnumerator waiit()
+    {
+
+        yield return new WaitForSeconds(9f);
+
+        anim.enabled = true;
+        StartCoroutine(waait());
+
+
+    }
+
+    IEnumerator waait()
+    {
+
+        yield return new WaitForSeconds(2f);
+        GetComponent<Rigidbody>().isKinematic = false;
+        fence.SetActive(false);
+
+
+        cam.SetActive(true);
+        cam1.SetActive(false);
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class turbinerotation : MonoBehaviour
+{
+
+    public  float movingspeed=2; 
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Degrees per frame, so spin speed follows frame rate; negative z.
+        transform.Rotate(0, 0, -1*movingspeed);
+    }
+}
