@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Vehicle picker that cycles vehicleList, shows lock state from the HeroN keys, spends
-/// TotalEarning on unlocks and then loads Gameplay.
+/// TotalEarning on unlocks and then loads FreeRide.
 /// </summary>
 public class HeroSelection : MonoBehaviour
 {
@@ -356,7 +356,8 @@ public class HeroSelection : MonoBehaviour
 		// 4.
 		PlayerPrefs.SetInt ("Level", activeObjectIdx + 1);
 		PlayerPrefs.SetInt ("texture", activeObjectIdx);
-		Application.LoadLevel("Gameplay");
+		PlayerPrefs.SetInt ("Vehicle", activeObjectIdx + 1);
+		Application.LoadLevel("FreeRide");
 		StopCoroutine (waitforNext ());
 	}
 
