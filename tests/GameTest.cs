@@ -19,6 +19,8 @@ public abstract class GameTest
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
 		PlayGamesPlatform.Activate();
+		Input.SetKey(KeyCode.Escape, false);
+		Scenes.Register();
 	}
 
 	protected static void Wait(float seconds)
