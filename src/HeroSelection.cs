@@ -309,18 +309,18 @@ public class HeroSelection : MonoBehaviour
             loading.SetActive(true);
             Lcam.SetActive(false);
             Mcam.SetActive(true);
-            // Index i writes key Hero{i} = i+1, e.g. index 2 writes Hero2=3; any nonzero value
-            // still reads as unlocked in setLocks, and Hero0 is never read there.
+            // Index i writes Vehicle = i+1 for the SetParent scripts, apart from the HeroN unlock
+            // keys, so starting a vehicle unlocks no other.
             if(activeObjectIdx==0)
-				PlayerPrefs.SetInt("Hero0", 1);
+				PlayerPrefs.SetInt("Vehicle", 1);
             else if (activeObjectIdx == 1)
-                PlayerPrefs.SetInt("Hero1", 2);
+                PlayerPrefs.SetInt("Vehicle", 2);
             else if (activeObjectIdx == 2)
-				PlayerPrefs.SetInt("Hero2", 3);
+				PlayerPrefs.SetInt("Vehicle", 3);
 			else if (activeObjectIdx == 3)
-				PlayerPrefs.SetInt("Hero3", 4);
+				PlayerPrefs.SetInt("Vehicle", 4);
 			else if (activeObjectIdx == 4)
-				PlayerPrefs.SetInt("Hero4", 5);
+				PlayerPrefs.SetInt("Vehicle", 5);
 			StartCoroutine (waitforNext11 ());
 		}
     }

@@ -27,9 +27,9 @@ public class SetParent : MonoBehaviour
         // Both directors stay paused until the trailer arrives.
         playable.Pause();
         playable1.Pause();
-        // Each branch sets all five heroes, so the last matching check wins. If no saved flag
-        // matches, every hero keeps its scene state.
-        if (PlayerPrefs.GetInt("Hero0") == 1)
+        // Each branch sets all five heroes for one saved Vehicle (1 to 5). Any other value leaves
+        // every hero in its scene state.
+        if (PlayerPrefs.GetInt("Vehicle") == 1)
         {
             hero1.SetActive(true);
             hero2.SetActive(false);
@@ -37,7 +37,7 @@ public class SetParent : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero1") == 2)
+        if (PlayerPrefs.GetInt("Vehicle") == 2)
         {
             hero1.SetActive(false);
             hero2.SetActive(true);
@@ -45,7 +45,7 @@ public class SetParent : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero2") == 3)
+        if (PlayerPrefs.GetInt("Vehicle") == 3)
         {
             hero1.SetActive(false);
             hero2.SetActive(false);
@@ -53,7 +53,7 @@ public class SetParent : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero3") == 4)
+        if (PlayerPrefs.GetInt("Vehicle") == 4)
         {
             hero1.SetActive(false);
             hero2.SetActive(false);
@@ -61,7 +61,7 @@ public class SetParent : MonoBehaviour
             hero4.SetActive(true);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero4") == 5)
+        if (PlayerPrefs.GetInt("Vehicle") == 5)
         {
             hero1.SetActive(false);
             hero2.SetActive(false);

@@ -38,9 +38,9 @@ public class SetParent3 : MonoBehaviour
         playable5.Pause();
 
         playable6.Pause();
-        // Checked in order: if several keys match, the last matching hero stays shown; a missing
-        // key reads as 0 and matches nothing, leaving heroes as placed.
-        if (PlayerPrefs.GetInt("Hero0") == 1)
+        // The saved Vehicle (1 to 5) shows its hero and hides the rest; a missing key reads as 0
+        // and matches nothing, leaving heroes as placed.
+        if (PlayerPrefs.GetInt("Vehicle") == 1)
         {
             hero1.SetActive(true);
             hero2.SetActive(false);
@@ -48,7 +48,7 @@ public class SetParent3 : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero1") == 2)
+        if (PlayerPrefs.GetInt("Vehicle") == 2)
         {
 
             hero1.SetActive(false);
@@ -57,7 +57,7 @@ public class SetParent3 : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero2") == 3)
+        if (PlayerPrefs.GetInt("Vehicle") == 3)
         {
 
             hero1.SetActive(false);
@@ -66,7 +66,7 @@ public class SetParent3 : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero3") == 4)
+        if (PlayerPrefs.GetInt("Vehicle") == 4)
         {
 
             hero1.SetActive(false);
@@ -75,7 +75,7 @@ public class SetParent3 : MonoBehaviour
             hero4.SetActive(true);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero4") == 5)
+        if (PlayerPrefs.GetInt("Vehicle") == 5)
         {
 
             hero1.SetActive(false);

@@ -36,9 +36,9 @@ public class SetParent4 : MonoBehaviour
         playable7.Pause();
 
         playable8.Pause();
-        // Checked in order: if several keys match, the last matching hero stays shown; a missing
-        // key reads as 0 and matches nothing, leaving heroes as placed.
-        if (PlayerPrefs.GetInt("Hero0") == 1)
+        // The saved Vehicle (1 to 5) shows its hero and hides the rest; a missing key reads as 0
+        // and matches nothing, leaving heroes as placed.
+        if (PlayerPrefs.GetInt("Vehicle") == 1)
         {
             hero1.SetActive(true);
             hero2.SetActive(false);
@@ -46,7 +46,7 @@ public class SetParent4 : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero1") == 2)
+        if (PlayerPrefs.GetInt("Vehicle") == 2)
         {
 
             hero1.SetActive(false);
@@ -55,7 +55,7 @@ public class SetParent4 : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero2") == 3)
+        if (PlayerPrefs.GetInt("Vehicle") == 3)
         {
 
             hero1.SetActive(false);
@@ -64,7 +64,7 @@ public class SetParent4 : MonoBehaviour
             hero4.SetActive(false);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero3") == 4)
+        if (PlayerPrefs.GetInt("Vehicle") == 4)
         {
 
             hero1.SetActive(false);
@@ -73,7 +73,7 @@ public class SetParent4 : MonoBehaviour
             hero4.SetActive(true);
             hero5.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("Hero4") == 5)
+        if (PlayerPrefs.GetInt("Vehicle") == 5)
         {
 
             hero1.SetActive(false);

@@ -193,7 +193,7 @@ public class FlowTests : GameTest
 		Do("click RightFun", "click RightFun", "wait 0.1", "click NextBtnFun");
 		Assert.False(Shown("Vehicle3") || Shown("LCamera"));
 		Assert.True(Shown("Loading") && Shown("MCamera"));
-		Assert.Equal(3, Pref("Hero2"));
+		Assert.Equal(0, Pref("Hero2"));
 		Wait(0.9f);
 		Assert.Equal("Mainmenu", Scene);
 		Wait(0.2f);

@@ -81,7 +81,7 @@ public class PropTests : GameTest
 	[Fact]
 	public void CouplingRunsItsCutsceneAt5And14And16Seconds()
 	{
-		PlayerPrefs.SetInt("Hero2", 3);
+		PlayerPrefs.SetInt("Vehicle", 3);
 		var coupler = (SetParent)Coupling(typeof(SetParent), out var arrows);
 		Assert.True(coupler.hero3.activeSelf);
 		Assert.False(coupler.hero1.activeSelf || coupler.hero2.activeSelf || coupler.hero4.activeSelf || coupler.hero5.activeSelf);
