@@ -169,8 +169,8 @@ public class HeroSelection : MonoBehaviour
             insuficientCash.SetActive(true);
     }
     /// <summary>
-    /// Only indices 1 to 4 can be bought here, and the price is checked before it is deducted, so
-    /// this path never takes TotalEarning below zero.
+    /// Indices 1 to 7 can be bought here, 5 to 7 at Hero5Price as showDialogs offers them, and the
+    /// price is checked before it is deducted, so this path never takes TotalEarning below zero.
     /// </summary>
     void unlockFunction()
 	{
@@ -195,6 +195,11 @@ public class HeroSelection : MonoBehaviour
 		if (activeObjectIdx == 4 && PlayerPrefs.GetInt ("TotalEarning") >= Hero5Price) {
 			PlayerPrefs.SetInt ("TotalEarning", PlayerPrefs.GetInt ("TotalEarning") - Hero5Price);
 			PlayerPrefs.SetInt ("Hero5", 1);
+			isLocked = true;
+		}
+		if (activeObjectIdx >= 5 && activeObjectIdx <= 7 && PlayerPrefs.GetInt ("TotalEarning") >= Hero5Price) {
+			PlayerPrefs.SetInt ("TotalEarning", PlayerPrefs.GetInt ("TotalEarning") - Hero5Price);
+			PlayerPrefs.SetInt ("Hero" + (activeObjectIdx + 1), 1);
 			isLocked = true;
 		}
     }

@@ -183,6 +183,14 @@ public class FlowTests : GameTest
 		Assert.False(Shown("UnlockDialog") || Shown("LockedImage"));
 		Assert.Equal(1, Pref("Hero2"));
 		Assert.Equal(100, Pref("TotalEarning"));
+		var hero = GameObject.Find("VehicleSelectionScript").GetComponent<HeroSelection>();
+		Array.Resize(ref hero.vehicleList, 8);
+		hero.vehicleList[7] = new GameObject("Vehicle8");
+		hero.activeObjectIdx = 7;
+		PlayerPrefs.SetInt("TotalEarning", 3100);
+		Do("wait 0.1", "click NextBtnFun", "click UnlockYesFun");
+		Assert.Equal(1, Pref("Hero8"));
+		Assert.Equal(100, Pref("TotalEarning"));
 	}
 
 	[Fact]
