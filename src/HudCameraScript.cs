@@ -190,7 +190,8 @@ public class HudCameraScript : MonoBehaviour
 	{
 		scoreshow.text = "" + GetPoints.instance.score + "/";
 		transform.position = target.position;
-		TimeCalcultion ();
+		if (!gameOver)
+			TimeCalcultion ();
 	}
 
 	//pause button
@@ -210,6 +211,8 @@ public class HudCameraScript : MonoBehaviour
 	//Level Completed function
 	public void LevelComplete()
 	{
+		// The countdown stops here, so the 3 s wait in finish can't run into TimeOver.
+		gameOver = true;
 		StartCoroutine (finish());
 	}
 	//time is over fucntion
@@ -294,8 +297,7 @@ public class HudCameraScript : MonoBehaviour
 
 	IEnumerator finish()
 	{
-		// The remaining time is read after this wait, so it keeps counting down during these 3
-		// scaled seconds.
+		// The remaining time is read after this wait; it stopped counting down in LevelComplete.
 		yield return new WaitForSeconds(3.0f);
 		// Completion always records a fixed earning of 300.
 		PlayerPrefs.SetInt("Earning" , 300);

@@ -327,6 +327,7 @@ public class FlowTests : GameTest
 		Assert.True(Shown("CheckPoint2"));
 		Do("touch Vehicle2 CheckPoint2");
 		Assert.True(Shown("EndPoint"));
+		hud.mytime = 2.5f;
 		Do("touch Vehicle2 football", "touch Vehicle2 EndPoint");
 		Wait(2.9f);
 		Assert.Equal("FreeRide", Scene);
@@ -334,7 +335,7 @@ public class FlowTests : GameTest
 		Assert.Equal("Game Over", Scene);
 		Assert.Equal("LevelComplete", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal(300, Pref("Earning"));
-		Assert.Equal((int)hud.mytime, Pref("Time"));
+		Assert.Equal(2, Pref("Time"));
 	}
 
 	[Fact]
