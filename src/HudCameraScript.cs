@@ -176,6 +176,9 @@ public class HudCameraScript : MonoBehaviour
 	public void skipLevelyesButton()
 	{
 		Time.timeScale = 1;
+		// A skip earns nothing, so the last run's Earning and Time are not counted again.
+		PlayerPrefs.SetInt("Earning" , 0);
+		PlayerPrefs.SetInt("Time" , 0);
 		// The "GameOver" string tells the result scene why the level ended.
 		PlayerPrefs.SetString("GameOver" , "LevelSkipped");
 		SceneManager.LoadSceneAsync ("Game Over");

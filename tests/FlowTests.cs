@@ -290,9 +290,11 @@ public class FlowTests : GameTest
 		Do("click skipLevelNoButton");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Shown("Controls"));
+		PlayerPrefs.SetInt("Earning", 300);
 		Do("click skipLevelButtonClick", "click skipLevelyesButton", "wait 0.1");
 		Assert.Equal("Game Over", Scene);
 		Assert.Equal("LevelSkipped", PlayerPrefs.GetString("GameOver"));
+		Assert.Equal(0, Pref("TotalEarning"));
 	}
 
 	[Fact]
