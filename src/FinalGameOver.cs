@@ -94,11 +94,12 @@ public class FinalGameOver : MonoBehaviour
 				
         }
 
-        // A skip raises UnlockedLevel without comparing it to Level, and only below level 15.
+        // Below level 15 a skip, like a completion, raises UnlockedLevel only from the highest one.
         if(PlayerPrefs.GetString("GameOver") == "LevelSkipped" && PlayerPrefs.GetInt("Level")<15)
         {
 			skippedLevelText.text="You Have Skip Level No "+PlayerPrefs.GetInt("Level");
-            PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel") + 1);
+            if (PlayerPrefs.GetInt("UnlockedLevel") == PlayerPrefs.GetInt("Level"))
+                PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel") + 1);
             levelSkippedDialog.SetActive(true);
 			
 		}

@@ -45,6 +45,7 @@ public class Parachutecontrol : MonoBehaviour
 		// Scaling by frame time makes the turn rate per second, not per frame.
 		rotation *= Time.deltaTime;
 		transform.Rotate (0, rotation, 0);
+		transform.Translate (0, 0, translation);
 
 		if (CF2Input.GetKey (KeyCode.B)) {
 			// Boost adds bost units forward and up on each frame that B is held.
