@@ -4,8 +4,9 @@ using UnityEngine;
 using UnityEngine.Playables;
 
 /// <summary>
-/// Couples a "trally2" trailer to this object on trigger contact, then runs a chained cutscene: off
-/// waits 5 s, waiit 9 s and waait 2 s, so the fence opens 16 s after coupling.
+/// Couples a "trally2" trailer to this object on trigger contact, then runs a chained cutscene:
+/// playSecondCutscene waits 5 s, startAnimator 9 s and openFence 2 s, so the fence opens 16 s
+/// after coupling.
 /// </summary>
 public class SetParent1 : MonoBehaviour
 {
@@ -87,31 +88,31 @@ public class SetParent1 : MonoBehaviour
             transform.localRotation = Quaternion.Euler(0.768f, 3.722f, 0.084f);
             // Set after parenting, so this rotation is relative to this object.
             other.transform.localRotation = Quaternion.Euler(-0.772f, -3.721f, -0.034f);
-            // Stays kinematic for the whole cutscene; waait turns physics back on.
+            // Stays kinematic for the whole cutscene; openFence turns physics back on.
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
             // The tractor's first child must carry both arrow2 and arrow.
             tractor2.transform.GetChild(0).gameObject.GetComponent<arrow2>().enabled = false;
             tractor2.transform.GetChild(0).gameObject.GetComponent<arrow>().enabled = true;
             playable2.Play();
-            // cam3 stays active until waait swaps back.
+            // cam3 stays active until openFence swaps back.
             cam2.SetActive(false);
             cam3.SetActive(true);
-            StartCoroutine(off());
+            StartCoroutine(playSecondCutscene());
         }
     }
-    IEnumerator off()
+    IEnumerator playSecondCutscene()
     {
         yield return new WaitForSeconds(5);
         playable3.Play();
-        StartCoroutine(waiit());
+        StartCoroutine(startAnimator());
     }
-    IEnumerator waiit()
+    IEnumerator startAnimator()
     {
         yield return new WaitForSeconds(9);
         anim.enabled = true;
-        StartCoroutine(waait());
+        StartCoroutine(openFence());
     }
-    IEnumerator waait()
+    IEnumerator openFence()
     {
         yield return new WaitForSeconds(2);
         gameObject.GetComponent<Rigidbody>().isKinematic = false;

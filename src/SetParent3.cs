@@ -118,7 +118,7 @@ public class SetParent3 : MonoBehaviour
             other.transform.localRotation = Quaternion.Euler(-0.901f, 0.54f, -0.192f);
 
 
-            // Kinematic stops physics moving this object and its attached trailer until waait
+            // Kinematic stops physics moving this object and its attached trailer until openFence
             // releases it.
             this.gameObject.GetComponent<Rigidbody>().isKinematic = true;
 
@@ -129,7 +129,7 @@ public class SetParent3 : MonoBehaviour
             playable5.Play();
             cam.SetActive(false);
             cam1.SetActive(true);
-            StartCoroutine(off());
+            StartCoroutine(playSecondCutscene());
 
 
 
@@ -141,31 +141,31 @@ public class SetParent3 : MonoBehaviour
     /// Timeline: playable6 starts 5 s after the trigger, the animator at 14 s, and the fence opens
     /// with the main camera back at 16 s.
     /// </summary>
-    IEnumerator off()
+    IEnumerator playSecondCutscene()
     {
 
         yield return new WaitForSeconds(5f);
 
         playable6.Play();
-        StartCoroutine(waiit());
+        StartCoroutine(startAnimator());
 
 
 
     }
 
 
-    IEnumerator waiit()
+    IEnumerator startAnimator()
     {
 
         yield return new WaitForSeconds(9f);
 
         anim.enabled = true;
-        StartCoroutine(waait());
+        StartCoroutine(openFence());
 
 
     }
 
-    IEnumerator waait()
+    IEnumerator openFence()
     {
 
         yield return new WaitForSeconds(2f);

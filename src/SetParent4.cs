@@ -117,7 +117,7 @@ public class SetParent4 : MonoBehaviour
             other.transform.localRotation = Quaternion.Euler(-0.186f, 0.08f, 0.103f);
 
 
-            // Kinematic stops physics moving this object and its attached trailer until waait
+            // Kinematic stops physics moving this object and its attached trailer until openFence
             // releases it.
             this.gameObject.GetComponent<Rigidbody>().isKinematic = true;
 
@@ -128,7 +128,7 @@ public class SetParent4 : MonoBehaviour
             playable7.Play();
             cam.SetActive(false);
             cam1.SetActive(true);
-            StartCoroutine(off());
+            StartCoroutine(playSecondCutscene());
 
 
 
@@ -140,29 +140,29 @@ public class SetParent4 : MonoBehaviour
     /// Timeline: playable8 starts 5 s after the trigger, the animator at 14 s, and the fence opens
     /// with the main camera back at 16 s.
     /// </summary>
-    IEnumerator off()
+    IEnumerator playSecondCutscene()
     {
 
         yield return new WaitForSeconds(5f);
 
         playable8.Play();
-        StartCoroutine(waiit());
+        StartCoroutine(startAnimator());
 
     }
 
 
-    IEnumerator waiit()
+    IEnumerator startAnimator()
     {
 
         yield return new WaitForSeconds(9f);
 
         anim.enabled = true;
-        StartCoroutine(waait());
+        StartCoroutine(openFence());
 
 
     }
 
-    IEnumerator waait()
+    IEnumerator openFence()
     {
 
         yield return new WaitForSeconds(2f);
