@@ -141,9 +141,9 @@ public class FinalGameOver : MonoBehaviour
 		UnityAdsHelper.instance.ShowAd();
 
 		loading.SetActive (true);
-		StartCoroutine (Wait1 ());
+		StartCoroutine (WaitForMainmenu ());
 	}
-	IEnumerator Wait1()
+	IEnumerator WaitForMainmenu()
 	{
 		yield return new WaitForSeconds (2f);
 
@@ -154,10 +154,10 @@ public class FinalGameOver : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Level") < 15) {
 			loading.SetActive (true);
 			PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level") + 1);
-			StartCoroutine (Wait2 ());
+			StartCoroutine (WaitForNextLevel ());
 		}
 	}
-	IEnumerator Wait2()
+	IEnumerator WaitForNextLevel()
 	{
 		yield return new WaitForSeconds (2f);
 

@@ -326,7 +326,7 @@ public class HeroSelection : MonoBehaviour
 				PlayerPrefs.SetInt("Vehicle", 4);
 			else if (activeObjectIdx == 4)
 				PlayerPrefs.SetInt("Vehicle", 5);
-			StartCoroutine (waitforNext11 ());
+			StartCoroutine (waitforFreeRide ());
 		}
     }
     IEnumerator waitforback()
@@ -354,7 +354,7 @@ public class HeroSelection : MonoBehaviour
 		levelSelectionPanel.SetActive (true);
 		StopCoroutine (waitforNext ());
 	}
-	IEnumerator waitforNext11()
+	IEnumerator waitforFreeRide()
 	{
 		yield return new WaitForSeconds (1);
 		// Level comes from the vehicle index, e.g. index 0 plays level 1 and index 3 plays level
