@@ -33,18 +33,18 @@ public class MainMenu : MonoBehaviour
 	{
 		// The counter starts at 1. The rate dialog opens on every third enable (3, 6, 9…) until
 		// the player has rated.
-		int count1 = PlayerPrefs.GetInt ("ShowRateDialog",1);
-		int count = PlayerPrefs.GetInt ("AlreadyRated");
+		int rateDialogCount = PlayerPrefs.GetInt ("ShowRateDialog",1);
+		int alreadyRated = PlayerPrefs.GetInt ("AlreadyRated");
 		// Either rate button sets this to 1, and nothing here clears it.
-		if (count ==1) {
+		if (alreadyRated ==1) {
 			RateUsDialog.SetActive (false);
 		}
-		if (count == 0 && count1%3==0) {
+		if (alreadyRated == 0 && rateDialogCount%3==0) {
 			ShowRateDialog ();
 		}
 			// The count goes up on every enable, whether or not the dialog showed.
-			count1++;
-		PlayerPrefs.SetInt ("ShowRateDialog", count1);
+			rateDialogCount++;
+		PlayerPrefs.SetInt ("ShowRateDialog", rateDialogCount);
 	}
 	public void ShowRateDialog()
 	{
