@@ -110,20 +110,19 @@ public class HudCameraScript : MonoBehaviour
 			parkingPoints.Add (parkingPoint.transform.GetChild (i).gameObject);
 		}
 
-		int j = PlayerPrefs.GetInt ("Level");
-		Loader.transform.position = Spawnpoints [j - 1].transform.position;
+		Loader.transform.position = Spawnpoints [levelpref - 1].transform.position;
 	
-		Loader.transform.rotation = Spawnpoints [j - 1].transform.rotation;
+		Loader.transform.rotation = Spawnpoints [levelpref - 1].transform.rotation;
 		for (int i = 0; i < parkingPoints.Count; i++) {	
 			parkingPoints [i].SetActive (false);
 		}
-		parkingPoints [j - 1].SetActive (true);
+		parkingPoints [levelpref - 1].SetActive (true);
 			
 		timeRemaning.text = " " + (int)mytime + " Sec";
 		// The countdown length and the score goal come from the same 1-based level entry.
-		mytime = levels [j - 1].levelTime;
+		mytime = levels [levelpref - 1].levelTime;
 
-		scoress = levels [j - 1].levelscore;
+		scoress = levels [levelpref - 1].levelscore;
 		totalpoints.text = ""+scoress.ToString ();
 
 		cameraPosition = 1;
