@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The game flow (shared/JOBS.md 1 to 20) on the example's scenes, driven by its commands.
+// The game flow on the example's scenes, driven by its commands.
 public class FlowTests : GameTest
 {
 	static void Do(params string[] commands)

@@ -4,8 +4,8 @@ using UnityEngine.Playables;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The level props (shared/JOBS.md 21 to 26), each in a small scene that places it, run by frames
-// and contacts as the engine would.
+// The level props, each in a small scene that places it, run by frames and contacts as the engine
+// would.
 public class PropTests : GameTest
 {
 	static readonly Type[] Couplings = { typeof(SetParent), typeof(SetParent1), typeof(SetParent2), typeof(SetParent3), typeof(SetParent4) };
